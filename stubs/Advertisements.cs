@@ -1,0 +1,47 @@
+// Stand-in for Unity Ads (UnityEngine.Advertisements), an ad service: no ad is fetched or played.
+// Setting: UNITY_ADS_RESULT, the viewer's result (Finished unless Skipped or Failed; see README.md).
+namespace UnityEngine.Advertisements
+{
+    using System;
+
+    public enum ShowResult
+    {
+        Failed,
+        Skipped,
+        Finished
+    }
+
+    public class ShowOptions
+    {
+        public Action<ShowResult> resultCallback;
+    }
+
+    public static class Advertisement
+    {
+        private static bool initialized;
+
+        // Unity Ads runs on Android and iPhone alone.
+        public static bool isSupported
+        {
+            get { return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer; }
+        }
+
+        public static void Initialize(string gameId)
+        {
+            Debug.Log("Unity Ads initialized with game id " + gameId);
+            initialized = true;
+        }
+
+        public static bool IsReady()
+        {
+            return initialized;
+        }
+
+        public static void Show(string placementId, ShowOptions options)
+        {
+            Debug.Log("Unity Ads shows placement " + (placementId ?? "(default)"));
+            string setting = Environment.GetEnvironmentVariable("UNITY_ADS_RESULT");
+            options.resultCallback(string.IsNullOrEmpty(setting) ? ShowResult.Finished : (ShowResult)Enum.Parse(typeof(ShowResult), setting));
+        }
+    }
+}
