@@ -16,6 +16,8 @@ public class AdManagerTests
     public void OnEnableSubscribesTheChartboostHandlers()
     {
         Assert.Contains("didFailToLoadRewardedVideo: NoAdFound at location Default", Run.Example("", "AdManager.ShowVideoAD"));
+        // Unity's SendMessage reaches OnDisable and OnEnable too: removed handlers log nothing, and none is added twice.
+        Assert.Single(Regex.Matches(Run.Example("", "AdManager.OnDisable", "AdManager.CacheVideoAD", "AdManager.OnEnable", "AdManager.CacheVideoAD"), "didCacheRewardedVideo"));
     }
 
     [Fact]
