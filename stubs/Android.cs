@@ -38,7 +38,7 @@ namespace UnityEngine
                     result = new AndroidJavaObject("java.util.List", Setting("ANDROID_PACKAGES", "android.content.pm.ApplicationInfo"));
                     break;
                 case "android.content.pm.PackageManager.queryIntentActivities":
-                    string scheme = ((AndroidJavaObject)((AndroidJavaObject)args[0]).value).value.ToString().Split(':')[0];
+                    string scheme = ((AndroidJavaObject)args[0]).value.ToString().Split(':')[0];
                     List<AndroidJavaObject> activities = Setting("ANDROID_SCHEMES", "android.content.pm.ResolveInfo");
                     activities.RemoveAll(activity => !activity.value.Equals(scheme));
                     result = new AndroidJavaObject("java.util.List", activities);
@@ -53,7 +53,7 @@ namespace UnityEngine
                     result = this;
                     break;
                 case "android.content.Intent.setData":
-                    value = args[0];
+                    value = ((AndroidJavaObject)args[0]).value;
                     result = this;
                     break;
                 default:

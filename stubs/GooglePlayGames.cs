@@ -3,6 +3,7 @@
 namespace GooglePlayGames
 {
     using System;
+    using System.Collections.Generic;
     using UnityEngine;
     using UnityEngine.SocialPlatforms;
 
@@ -18,7 +19,7 @@ namespace GooglePlayGames
 
         public void IncrementAchievement(string achievementID, int steps, Action<bool> callback)
         {
-            Report(achievementID + " incremented by " + steps + " step", () => achievements[achievementID] = (achievements.ContainsKey(achievementID) ? achievements[achievementID] : 0) + steps, callback);
+            Report(achievementID + " incremented by " + steps + " step", () => achievements[achievementID] = achievements.GetValueOrDefault(achievementID) + steps, callback);
         }
     }
 }
