@@ -63,7 +63,7 @@ public class AdManager : MonoBehaviour {
 
     private void ShowUnityRewardedVideo()
     {
-        if (Advertisement.IsReady())
+        if (Advertisement.IsReady("rewardedVideo"))
         {
             Advertisement.Show("rewardedVideo", new ShowOptions()
             {
@@ -82,14 +82,14 @@ public class AdManager : MonoBehaviour {
     private void ShowUnityBurgarRewardedVideo()
     {
         // Chartboost is tried first. Unity Ads is the fallback only when Chartboost has no
-        // rewarded video cached at the default location.
+        // rewarded video cached at the default location and Unity Ads has one ready.
         if (Chartboost.hasRewardedVideo(CBLocation.Default))
         {
             // No result callback is attached here; the Chartboost reward arrives through
             // didCompleteRewardedVideo, which sends the same "VideoBurgar" message.
             Chartboost.showRewardedVideo(CBLocation.Default);
         }
-        else if (Advertisement.IsReady())
+        else if (Advertisement.IsReady("rewardedVideo"))
         {
             Advertisement.Show("rewardedVideo", new ShowOptions()
             {

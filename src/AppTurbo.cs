@@ -44,6 +44,10 @@ public class AppTurbo : MonoBehaviour {
             {
                 Debug.Log("Skipping package with index: " + i);
             }
+            finally
+            {
+                curPackage.Dispose();
+            }
 
         }
 

@@ -164,11 +164,13 @@ public class CBSocial : MonoBehaviour
     {
         //Number of steps between 0 and 100
         //e.g if you have 100 steps needed to unlock an achievement then 10 steps would equal 10.0f or 10%!
+        //On iPhone each call is one step, and the steps taken are kept in PlayerPrefs under the achievement's id.
         if(type == 1)
         {
             if(Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                Social.ReportProgress(AchievementID_1, 10f, (bool success) => 
+                PlayerPrefs.SetInt(AchievementID_1, PlayerPrefs.GetInt(AchievementID_1) + 1);
+                Social.ReportProgress(AchievementID_1, PlayerPrefs.GetInt(AchievementID_1) * 10f, (bool success) => 
                                     {
                     //handle success or failure
                 });
@@ -186,7 +188,8 @@ public class CBSocial : MonoBehaviour
         {
             if(Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                Social.ReportProgress(AchievementID_2, 1f, (bool success) => 
+                PlayerPrefs.SetInt(AchievementID_2, PlayerPrefs.GetInt(AchievementID_2) + 1);
+                Social.ReportProgress(AchievementID_2, PlayerPrefs.GetInt(AchievementID_2) * 1f, (bool success) => 
                                     {
                     //handle success or failure
                 });
@@ -204,7 +207,8 @@ public class CBSocial : MonoBehaviour
         {
             if(Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                Social.ReportProgress(AchievementID_3, 0.1f, (bool success) => 
+                PlayerPrefs.SetInt(AchievementID_3, PlayerPrefs.GetInt(AchievementID_3) + 1);
+                Social.ReportProgress(AchievementID_3, PlayerPrefs.GetInt(AchievementID_3) * 0.1f, (bool success) => 
                                     {
                     //handle success or failure
                 });

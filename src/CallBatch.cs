@@ -14,7 +14,7 @@ public class CallBatch : MonoBehaviour
 	public GameObject _MenuManager;
     void Start()
     {
-        if (isAppTurboUnlockable())
+        if (Application.platform == RuntimePlatform.Android && isAppTurboUnlockable())
         {
             if (PlayerPrefs.GetInt("AppTurboOffer") == 0)
             {
@@ -260,6 +260,10 @@ public class CallBatch : MonoBehaviour
 			catch
 			{
 				Debug.Log("Skipping package with index: "+i);
+			}
+			finally
+			{
+				applicationInfo.Dispose();
 			}
 		}
 		

@@ -1,5 +1,6 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements), an ad service: no ad is fetched or played.
-// Setting: UNITY_ADS_RESULT, the viewer's result (Finished unless Skipped or Failed; see README.md).
+// Settings: UNITY_ADS_READY, the placements with an ad ready (all unless set), and UNITY_ADS_RESULT, the
+// viewer's result (Finished unless Skipped or Failed; see README.md).
 namespace UnityEngine.Advertisements
 {
     using System;
@@ -32,15 +33,19 @@ namespace UnityEngine.Advertisements
             initialized = true;
         }
 
-        public static bool IsReady()
+        // A null placement id is the default placement, named "default" in UNITY_ADS_READY.
+        public static bool IsReady(string placementId = null)
         {
-            return initialized;
+            string setting = Environment.GetEnvironmentVariable("UNITY_ADS_READY");
+            return initialized && (setting == null || Array.IndexOf(setting.Split(','), placementId ?? "default") >= 0);
         }
 
         public static void Show(string placementId, ShowOptions options)
         {
             Debug.Log("Unity Ads shows placement " + (placementId ?? "(default)"));
             string setting = Environment.GetEnvironmentVariable("UNITY_ADS_RESULT");
+            if (!IsReady(placementId))
+                setting = "Failed";
             options.resultCallback(string.IsNullOrEmpty(setting) ? ShowResult.Finished : (ShowResult)Enum.Parse(typeof(ShowResult), setting));
         }
     }

@@ -1,5 +1,6 @@
 // Stand-in for an Android device behind Unity's Java bridge (UnityEngine.AndroidJavaClass and
-// AndroidJavaObject). It answers only the Java classes and members that CallBatch asks for.
+// AndroidJavaObject). It answers only the Java classes and members that CallBatch asks for, and only
+// on Android: elsewhere there is no Java to reach, and each Java object throws as it is made.
 // Settings: ANDROID_PACKAGES, the installed packages, and ANDROID_SCHEMES, the address schemes that
 // installed apps open, each a comma-separated list, none unless set (see README.md).
 namespace UnityEngine
@@ -7,15 +8,22 @@ namespace UnityEngine
     using System;
     using System.Collections.Generic;
 
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         protected string className;
         private object value;
 
         public AndroidJavaObject(string className, params object[] args)
         {
+            if (Application.platform != RuntimePlatform.Android)
+                throw new Exception("No Java virtual machine for " + className + " on " + Application.platform);
             this.className = className;
             value = args.Length > 0 ? args[0] : null;
+        }
+
+        // Releases the Java object that this one holds.
+        public void Dispose()
+        {
         }
 
         private static List<AndroidJavaObject> Setting(string name, string className)

@@ -32,7 +32,8 @@ public class AdManagerTests
     [InlineData("Skipped", false)]
     public void OnlyAFinishedRewardedVideoRevives(string result, bool revived)
     {
-        string output = Run.Example("UNITY_PLATFORM=Android UNITY_ADS_RESULT=" + result, "AdManager.ShowUnityRewardedVideo");
+        // Its own placement is ready, the default one is not.
+        string output = Run.Example("UNITY_PLATFORM=Android UNITY_ADS_READY=rewardedVideo UNITY_ADS_RESULT=" + result, "AdManager.ShowUnityRewardedVideo");
         Assert.Contains("Unity Ads shows placement rewardedVideo\n", output);
         Assert.Equal(revived, output.Contains("SendMessage VideoRevive has no receiver!"));
     }
@@ -43,7 +44,7 @@ public class AdManagerTests
         string chartboost = Run.Example("UNITY_PLATFORM=Android", "AdManager.CacheVideoAD", "AdManager.ShowUnityBurgarRewardedVideo");
         Assert.Contains("didCompleteRewardedVideo: reward 1 at location Default\nSendMessage VideoBurgar has no receiver!", chartboost);
         Assert.DoesNotContain("Unity Ads shows", chartboost);
-        string unity = Run.Example("UNITY_PLATFORM=Android", "AdManager.ShowUnityBurgarRewardedVideo");
+        string unity = Run.Example("UNITY_PLATFORM=Android UNITY_ADS_READY=rewardedVideo", "AdManager.ShowUnityBurgarRewardedVideo");
         Assert.Contains("Unity Ads shows placement rewardedVideo\nSendMessage VideoBurgar has no receiver!\nFinished", unity);
     }
 
@@ -80,7 +81,7 @@ public class AdManagerTests
     {
         Assert.Equal(1, Interstitials("", "AdManager.ShowInterstitialAD", "AdManager.CacheInterstitialAD", "AdManager.ShowInterstitialAD"));
         // The partner promotion gives "no_ads_sbm" at Start.
-        Assert.Equal(0, Interstitials("ANDROID_PACKAGES=com.appturbo.appofthenight", "AdManager.CacheInterstitialAD", "AdManager.ShowInterstitialAD", "AdManager.ShowInterstitialAD"));
+        Assert.Equal(0, Interstitials("UNITY_PLATFORM=Android ANDROID_PACKAGES=com.appturbo.appofthenight", "AdManager.CacheInterstitialAD", "AdManager.ShowInterstitialAD", "AdManager.ShowInterstitialAD"));
     }
 
     [Fact]

@@ -16,11 +16,11 @@ public class CBSocialTests
     }
 
     [Theory]
-    [InlineData("IPhonePlayer", "Local: YOUR_ACHIEVEMENT_ID_2 progress 1 %")]
+    [InlineData("IPhonePlayer", "Local: YOUR_ACHIEVEMENT_ID_2 progress 2 %")]
     [InlineData("Android", "PlayGamesPlatform: YOUR_ACHIEVEMENT_ID_2 incremented by 1 step")]
-    public void IncrementingAchievementReportsPercentOnIPhoneElseSteps(string platform, string expected)
+    public void IncrementingAchievementAddsPercentOnIPhoneElseSteps(string platform, string expected)
     {
-        Assert.Contains(expected, Run.Example("UNITY_PLATFORM=" + platform, "CBSocial.IncrementingAchievement:2"));
+        Assert.Contains(expected, Run.Example("UNITY_PLATFORM=" + platform, "CBSocial.IncrementingAchievement:2", "CBSocial.IncrementingAchievement:2"));
     }
 
     [Theory]

@@ -9,7 +9,7 @@ public class CallBatchTests
     [Fact]
     public void PartnerPromotionIsGivenOnceInTheCountrysLanguage()
     {
-        string settings = "ANDROID_PACKAGES=com.other.app,com.appturbo.appofthenight UNITY_PLAYERPREFS=" + Run.Prefs("CountryName=1");
+        string settings = "UNITY_PLATFORM=Android ANDROID_PACKAGES=com.other.app,com.appturbo.appofthenight UNITY_PLAYERPREFS=" + Run.Prefs("CountryName=1");
         Assert.Contains("MessageText: Du hast jetzt die Pro-Version, dank App des Tages\n" + Given, Run.Example(settings));
         Assert.DoesNotContain("GiveItem", Run.Example(settings));
     }
@@ -19,7 +19,7 @@ public class CallBatchTests
     [InlineData("ANDROID_PACKAGES=com.other.app ANDROID_SCHEMES=http", false)]
     public void PartnerPromotionIsFoundByAnAppThatOpensItsAddress(string settings, bool given)
     {
-        Assert.Equal(given, Run.Example(settings).Contains("MessageText: Premium version offered today thanks to App of the Day\n" + Given));
+        Assert.Equal(given, Run.Example("UNITY_PLATFORM=Android " + settings).Contains("MessageText: Premium version offered today thanks to App of the Day\n" + Given));
     }
 
     [Theory]
