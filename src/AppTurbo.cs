@@ -66,7 +66,6 @@ public class AppTurbo : MonoBehaviour {
         AndroidJavaObject resolvedActivities = packageManager.Call<AndroidJavaObject>("queryIntentActivities", curIntent, PackageManagerMatchDefaultOnly);
 
 
-        numInstalledApps = resolvedActivities.Call<int>("size");
-        return (numInstalledApps > 0);
+        return resolvedActivities.Call<int>("size") > 0;
     }
 }
